@@ -3,7 +3,7 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-namespace Velnodex.Mivimex.ImageResizer
+namespace Velnodex
 {
     internal static class Tools
     {
