@@ -428,8 +428,8 @@ namespace Velnodex.Mivimex.ImageResizer
         }
 
         /// <summary>
-        /// Fires on selection as well as on programmatic changes, such as the Recommended button
-        /// setting JPG.
+        /// Wired to TextChanged and SelectedIndexChanged, so it runs on selection as well as on
+        /// programmatic changes, such as the Recommended button setting JPG.
         /// </summary>
         private void cboFileFormat_TextChanged(object sender, EventArgs e)
         {
@@ -711,6 +711,7 @@ namespace Velnodex.Mivimex.ImageResizer
             this.cboFileFormat.TabIndex = 5;
             this.cboFileFormat.SelectedIndexChanged += new System.EventHandler(this.cboFileFormat_SelectedIndexChanged);
             this.cboFileFormat.TextChanged += new System.EventHandler(this.cboFileFormat_TextChanged);
+            this.cboFileFormat.SelectedIndexChanged += new System.EventHandler(this.cboFileFormat_TextChanged);
             // 
             // lblDimensions
             // 
