@@ -205,8 +205,8 @@ namespace Velnodex.Mivimex.ImageResizer
         }
 
         /// <summary>
-        /// Pre-selects the format matching the file extension; an unknown extension, or one with no
-        /// combo entry, leaves the selection unchanged.
+        /// Pre-selects the format matching the file extension, JPG for an unknown extension; one with
+        /// no combo entry, such as bmp, leaves the selection unchanged.
         /// </summary>
         private void configureSettings(string fileName)
         {
@@ -217,7 +217,8 @@ namespace Velnodex.Mivimex.ImageResizer
             } catch { }
 
             try {
-                cboFileFormat.SelectedItem = type.extension.ToUpper();
+                if (cboFileFormat.Items.Contains(type.extension.ToUpper()))
+                    cboFileFormat.SelectedItem = type.extension.ToUpper();
             } catch { }
 
             //Configure trckQuality
