@@ -102,6 +102,7 @@ namespace Velnodex
                 pot.Y = (float)(((float)size.Height - siz.Height) / 2.0f);
 
                 graphic.DrawImage(original, pot.X, pot.Y, siz.Width, siz.Height);
+                graphic.Dispose();
                 return thumbnail;
             }
 
@@ -109,22 +110,23 @@ namespace Velnodex
             {
                 SizeF newSize = new SizeF();
                 // The longer side becomes maxSize and the other side is truncated to an int. For
-                // example, 1000x750 with maxSize 200 gives 200x150. A very thin image can truncate
-                // to 0, and then the Bitmap constructor throws.
+                // example, 1000x750 with maxSize 200 gives 200x150. A very thin image keeps at
+                // least 1 pixel on its short side.
                 if (original.Width > original.Height)
                 {
-                    newSize.Height = (int)((float)original.Height * ((float)maxSize / (float)original.Width));
+                    newSize.Height = Math.Max(1, (int)((float)original.Height * ((float)maxSize / (float)original.Width)));
                     newSize.Width = maxSize;
                 }
                 else
                 {
-                    newSize.Width = (int)((float)original.Width * ((float)maxSize / (float)original.Height));
+                    newSize.Width = Math.Max(1, (int)((float)original.Width * ((float)maxSize / (float)original.Height)));
                     newSize.Height = maxSize;
                 }
 
                 Bitmap thumbnail = new Bitmap((int)newSize.Width, (int)newSize.Height);
                 Graphics graphic = Graphics.FromImage(thumbnail);
                 graphic.DrawImage(original, 0.0f, 0.0f, newSize.Width, newSize.Height);
+                graphic.Dispose();
 
                 return thumbnail;
             }

@@ -193,6 +193,12 @@ namespace Velnodex.Mivimex.ImageResizer
             }
 
             pnlMain.Enabled = true;
+            // The previous picture is disposed before any render of this load starts, and only
+            // while no render holds lockObject, as renders read sourceImage under it.
+            if (sourceImage != null && Monitor.TryEnter(lockObject)) {
+                sourceImage.Dispose();
+                Monitor.Exit(lockObject);
+            }
             configureSettings(ofd.FileName);
             txtPicture.Text = ofd.FileName;
 
@@ -234,10 +240,13 @@ namespace Velnodex.Mivimex.ImageResizer
         {
             try {
                 lock (lockObject) {
-                    newImage = (Image)sourceImage.Clone ();
+                    // The clone and the thumbnail stay local, so newImage only ever holds a
+                    // finished render; each is disposed once the next step has used it.
+                    Image clone = (Image)sourceImage.Clone ();
                     // Only the width is passed; selectedDimension is square, so width and height
                     // are the same value.
-                    newImage = Velnodex.Tools.Images.MakeThumbnailEx (newImage, selectedDimension.Width);
+                    Image thumbnail = Velnodex.Tools.Images.MakeThumbnailEx (clone, selectedDimension.Width);
+                    clone.Dispose ();
 
                     ImageCodecInfo encoder = Velnodex.Tools.Images.FindEncoder (selectedImageType.imageFormat);
                     EncoderParameters encoderParameters = new EncoderParameters (1);
@@ -246,9 +255,11 @@ namespace Velnodex.Mivimex.ImageResizer
 
                     MemoryStream stream = new MemoryStream ();
 
-                    newImage.Save (stream, encoder, encoderParameters);
+                    thumbnail.Save (stream, encoder, encoderParameters);
+                    thumbnail.Dispose ();
                     // Decoding the encoded bytes makes the preview and the later save show the
                     // real compression result, not the scaled bitmap.
+                    Image previous = newImage;
                     newImage = Image.FromStream (stream);
 
 					// Controls must be touched on the UI thread, hence Invoke.
@@ -256,6 +267,9 @@ namespace Velnodex.Mivimex.ImageResizer
 					{
 						pic.Image = newImage;
 					}));
+					// The preview no longer shows the previous render, so it can go.
+					if (previous != null)
+						previous.Dispose ();
 					
 					// Size of the encoded bytes in KB: 153600 bytes gives 150.00 Kb with the "N"
 					// format.
@@ -423,9 +437,11 @@ namespace Velnodex.Mivimex.ImageResizer
             if (sfd.ShowDialog() != DialogResult.OK)
                 return;
 
-            // Saves the already decoded preview with the chosen ImageFormat; the encoder quality
-            // is not passed again here.
-            newImage.Save(sfd.FileName, it.imageFormat);
+            // Saves the already decoded preview with the chosen ImageFormat and the quality it was
+            // rendered with, so the file keeps the chosen quality and about the shown size.
+            EncoderParameters encoderParameters = new EncoderParameters(1);
+            encoderParameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, selectedQuality);
+            newImage.Save(sfd.FileName, Velnodex.Tools.Images.FindEncoder(it.imageFormat), encoderParameters);
         }
 
         /// <summary>

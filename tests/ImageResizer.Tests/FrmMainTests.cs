@@ -146,11 +146,13 @@ namespace Velnodex.Mivimex.ImageResizer.Tests
             TrackBar quality = Get<TrackBar>(f, "trckQuality");
 
             type.SelectedItem = "GIF";
-            Assert.Equal(ImageFormat.Gif.Guid, Render(f).RawFormat.Guid);
+            Image gif = Render(f);
+            Assert.Equal(ImageFormat.Gif.Guid, gif.RawFormat.Guid);
             Assert.False(quality.Enabled);
 
             type.SelectedItem = "JPG";
             Assert.Equal(ImageFormat.Jpeg.Guid, Render(f).RawFormat.Guid);
+            Assert.Throws<ArgumentException>(() => gif.Width);
             Assert.True(quality.Enabled);
             float at75 = Kb(f);
             quality.Value = 10;
@@ -171,6 +173,8 @@ namespace Velnodex.Mivimex.ImageResizer.Tests
         {
             frmMain f = Open(Picture("save.png", 800, 400, ImageFormat.Png));
             Get<ComboBox>(f, "cboFileFormat").SelectedItem = "JPG";
+            Get<TrackBar>(f, "trckQuality").Value = 90;
+            Call(f, "trckQuality_Scroll", null, EventArgs.Empty);
             Render(f);
             string target = Path.Combine(dir, "saved.jpg");
             File.Delete(target);
@@ -194,6 +198,8 @@ namespace Velnodex.Mivimex.ImageResizer.Tests
                 Assert.Equal(ImageFormat.Jpeg.Guid, saved.RawFormat.Guid);
                 Assert.Equal(new Size(1024, 512), saved.Size);
             }
+            // Saved at the rendered quality 90, the file is about the shown size.
+            Assert.InRange(new FileInfo(target).Length / 1024f, Kb(f) * 0.95f, Kb(f) * 1.05f);
         }
 
         [Fact]
