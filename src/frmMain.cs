@@ -402,7 +402,7 @@ namespace Velnodex.Mivimex.ImageResizer
             txtCustomSize_KeyPress(this, new KeyPressEventArgs('\n'));
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnExit_Click(object sender, EventArgs e)
         {
 			Environment.Exit (0);
         }
@@ -805,7 +805,7 @@ namespace Velnodex.Mivimex.ImageResizer
             this.btnExit.TabIndex = 8;
             this.btnExit.Text = "$(Exit)";
             this.btnExit.UseVisualStyleBackColor = true;
-            this.btnExit.Click += new System.EventHandler(this.button2_Click);
+            this.btnExit.Click += new System.EventHandler(this.btnExit_Click);
             // 
             // btnSave
             // 
