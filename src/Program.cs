@@ -26,7 +26,7 @@ namespace Velnodex.Mivimex.ImageResizer
                 MessageBox.Show("An error occured and the application will be closed. We apologize for the " +
                                 "inconvenience.\n" +
                                 "\n" +
-                                "Technical details: " + e.Message.ToString(), "Error",
+                                "Technical details: " + e.Message, "Error",
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

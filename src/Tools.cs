@@ -87,19 +87,19 @@ namespace Velnodex
                 // The longer side sets the scale. A square original takes the height branch.
                 if (original.Width > original.Height)
                 {
-                    scale = ((float)size.Width / (float)original.Width);
+                    scale = (float)size.Width / original.Width;
                 }
                 else
                 {
-                    scale = ((float)size.Height / (float)original.Height);
+                    scale = (float)size.Height / original.Height;
                 }
 
                 // The image is drawn centered inside the fixed-size canvas. For example, 800x400
                 // into 200x200 gives scale 0.25, drawn at 200x100 with a Y offset of 50.
-                SizeF siz = new SizeF(scale * (float)original.Width, scale * (float)original.Height);
+                SizeF siz = new SizeF(scale * original.Width, scale * original.Height);
                 PointF pot = new PointF();
-                pot.X = (float)(((float)size.Width - siz.Width) / 2.0f);
-                pot.Y = (float)(((float)size.Height - siz.Height) / 2.0f);
+                pot.X = (size.Width - siz.Width) / 2.0f;
+                pot.Y = (size.Height - siz.Height) / 2.0f;
 
                 graphic.DrawImage(original, pot.X, pot.Y, siz.Width, siz.Height);
                 graphic.Dispose();
@@ -114,12 +114,12 @@ namespace Velnodex
                 // least 1 pixel on its short side.
                 if (original.Width > original.Height)
                 {
-                    newSize.Height = Math.Max(1, (int)((float)original.Height * ((float)maxSize / (float)original.Width)));
+                    newSize.Height = Math.Max(1, (int)(original.Height * ((float)maxSize / original.Width)));
                     newSize.Width = maxSize;
                 }
                 else
                 {
-                    newSize.Width = Math.Max(1, (int)((float)original.Width * ((float)maxSize / (float)original.Height)));
+                    newSize.Width = Math.Max(1, (int)(original.Width * ((float)maxSize / original.Height)));
                     newSize.Height = maxSize;
                 }
 

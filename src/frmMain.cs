@@ -301,7 +301,7 @@ namespace Velnodex.Mivimex.ImageResizer
             selectedQuality = trckQuality.Value;
 
 			applyThread = new Thread(applySettingsThread);
-			applyThread.Start ((int)changed);
+			applyThread.Start (changed);
 		}
 
         #endregion

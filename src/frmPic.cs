@@ -15,10 +15,6 @@ namespace Velnodex.Mivimex.ImageResizer
 
         public frmPic()
         {
-            // The field is set to null here and is only created in InitializeComponent, so the
-            // settings below must come after that call.
-            pic = null;
-
             InitializeComponent();
 
             // Dock fill overrides the designer location and size, so the picture box always fills
