@@ -96,12 +96,12 @@ namespace Velnodex
 
                 // The image is drawn centered inside the fixed-size canvas. For example, 800x400
                 // into 200x200 gives scale 0.25, drawn at 200x100 with a Y offset of 50.
-                SizeF siz = new SizeF(scale * original.Width, scale * original.Height);
-                PointF pot = new PointF();
-                pot.X = (size.Width - siz.Width) / 2.0f;
-                pot.Y = (size.Height - siz.Height) / 2.0f;
+                SizeF scaledSize = new SizeF(scale * original.Width, scale * original.Height);
+                PointF offset = new PointF();
+                offset.X = (size.Width - scaledSize.Width) / 2.0f;
+                offset.Y = (size.Height - scaledSize.Height) / 2.0f;
 
-                graphic.DrawImage(original, pot.X, pot.Y, siz.Width, siz.Height);
+                graphic.DrawImage(original, offset.X, offset.Y, scaledSize.Width, scaledSize.Height);
                 graphic.Dispose();
                 return thumbnail;
             }
